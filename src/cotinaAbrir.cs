@@ -6,7 +6,7 @@ using UnityEngine;
 public class cotinaAbrir : MonoBehaviour
 {
     private bool cortina;
-    public Sprite[] sprites = new Sprite[1];
+    public Sprite[] sprites = new Sprite[2];
     // Start is called before the first frame update
     void Start()
     {
