@@ -42,12 +42,7 @@ public static class Cenas
         for (int i = 0; i < nomes.Length; i++) slots[i] = new Sprite { name = nomes[i] };
     }
 
-    static SpriteRenderer Desenho(GameObject go, Sprite sprite)
-    {
-        var sr = go.AddComponent<SpriteRenderer>();
-        sr.sprite = sprite;
-        return sr;
-    }
+    static void Desenho(GameObject go, Sprite sprite) => go.AddComponent<SpriteRenderer>().sprite = sprite;
 
     static GameObject Chama(string nome, float velocidadeX, float velocidadeY)
     {
