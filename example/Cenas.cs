@@ -140,6 +140,7 @@ public static class Cenas
         var bruxa = Objeto("BruxaAndando", 8, 8, "Enemy", 0.5f, true).AddComponent<Bruxa>();
         bruxa.velocidade = 1;
         bruxa.duracaoDirecao = 2;
+        bruxa.direcao = true;
         Objeto("Chave", -3, 0, "Chave", 0.3f, true);
         Objeto("Colar", 0, 3, "Colar", 0.3f, true);
         Objeto("Bau", 3, 0, "Chest", 0.5f);

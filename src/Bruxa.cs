@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Walks along its local down axis and flips the direcao flag every duracaoDirecao seconds.
+/// Walks along its local down axis and flips the direcao flag every duracaoDirecao seconds; a
+/// false flag mirrors the sprite on y and turns the walk around.
 /// </summary>
 public class Bruxa : MonoBehaviour
 {
@@ -24,10 +25,14 @@ public class Bruxa : MonoBehaviour
         {
             transform.localScale = new Vector3(1f, 1f, 1f);
         }
+        else
+        {
+            transform.localScale = new Vector3(1f, -1f, 1f);
+        }
 
-        // Movement is in local space, so the transform's rotation and scale sign set the world
-        // direction.
-        transform.Translate(Vector2.down * velocidade * Time.deltaTime);
+        // Movement is in local space, where Translate does not count scale, so the y scale's sign
+        // is applied here to set the way along it.
+        transform.Translate(Vector2.down * transform.localScale.y * velocidade * Time.deltaTime);
         tempoNaDirecao += Time.deltaTime;
         
         // The timer restarts at zero, so the flag flips once per duracaoDirecao seconds of

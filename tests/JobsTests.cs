@@ -141,9 +141,11 @@ public class JobsTests
         var bruxa = Obj("BruxaAndando").GetComponent<Bruxa>();
         Quadros(50);
         Assert.Equal(7f, Pos("BruxaAndando").y, 3);
-        Assert.False(bruxa.direcao);
-        Quadros(60);
         Assert.True(bruxa.direcao);
+        // Turned after 2 s: back up where it was.
+        Quadros(100);
+        Assert.False(bruxa.direcao);
+        Assert.Equal(7f, Pos("BruxaAndando").y, 1);
     }
 
     [Fact]
