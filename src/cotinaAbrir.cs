@@ -43,4 +43,13 @@ public class cotinaAbrir : MonoBehaviour
             cortina = true;
         }
     }
+
+    // Leaving the trigger without pressing Space stops the Space handling too.
+    private void OnTriggerExit2D(Collider2D other)
+    {
+        if (other.gameObject.CompareTag("Player"))
+        {
+            cortina = false;
+        }
+    }
 }

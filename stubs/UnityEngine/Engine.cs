@@ -15,7 +15,7 @@ namespace UnityEngine
             public float wait;
         }
 
-        static readonly string[] contactMessages = { "OnTriggerEnter2D", "OnTriggerStay2D", "OnCollisionEnter2D" };
+        static readonly string[] contactMessages = { "OnTriggerEnter2D", "OnTriggerStay2D", "OnTriggerExit2D", "OnCollisionEnter2D" };
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly List<Routine> routines = new List<Routine>();
@@ -111,6 +111,12 @@ namespace UnityEngine
                     }
                     if (trigger) Send(a.gameObject, "OnTriggerStay2D", b);
                 }
+            }
+            // A pair that touched and no longer does, gone or inactive included, leaves the trigger.
+            foreach (var (a, b) in touching.Except(now))
+            {
+                var c = b.GetComponent<Collider2D>();
+                if (a.GetComponent<Collider2D>().isTrigger || c.isTrigger) Send(a, "OnTriggerExit2D", c);
             }
             touching = now;
         }
